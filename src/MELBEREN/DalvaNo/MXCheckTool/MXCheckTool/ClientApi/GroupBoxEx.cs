@@ -34,7 +34,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
 
             //***** グループボックスの枠
 
-            Rectangle rectangle = e.ClipRectangle;
+            Rectangle rectangle = this.ClientRectangle;
             // The frame starts half a text height lower so the caption sits centred on the top
             // line, as a normal group box draws it.
             rectangle.Y = rectangle.Y + (size.Height / 2);
@@ -44,14 +44,18 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
 
             //***** グループボックスの文字
 
-            Rectangle backRectangle = e.ClipRectangle;
+            Rectangle backRectangle = this.ClientRectangle;
             // The caption background covers the frame line, offset 6 pixels from the left edge, so
             // the text is not crossed by the border.
             backRectangle.X = backRectangle.X + 6;
             backRectangle.Width = size.Width;
             backRectangle.Height = size.Height;
-            e.Graphics.FillRectangle(new SolidBrush(BackColor), backRectangle);
-            e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(ForeColor), backRectangle);
+            using (SolidBrush sbrBack = new SolidBrush(BackColor))
+            using (SolidBrush sbrFore = new SolidBrush(ForeColor))
+            {
+                e.Graphics.FillRectangle(sbrBack, backRectangle);
+                e.Graphics.DrawString(this.Text, this.Font, sbrFore, backRectangle);
+            }
         }
     }
 }
