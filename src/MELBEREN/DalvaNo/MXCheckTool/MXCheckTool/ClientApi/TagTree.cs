@@ -232,8 +232,9 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
                         }
                         else if (true == System.Text.RegularExpressions.Regex.IsMatch(this.strbTagOrigin.ToString(), @".*/>"))
                         {
+                            // The line is already in this node's opening text, so the end tag keeps
+                            // no text of its own and the export writes the tag once.
                             this.tgtrTagEnd = new TagTree();
-                            this.tgtrTagEnd.strbTagOrigin.Append(System.Text.RegularExpressions.Regex.Replace(strForParsing[intParsingPosition], @"!!!000!!!.*!!!000!!!", ""));
                             this.tgtrTagEnd.SetName(this.strbTagName.Replace("/", ""));
                             this.tgtrTagEnd.intLineNumber = this.intLineNumber;
                             // ネストしてON指定の場合、改行の影響から不正になるため終了タグに付け替えをする。
@@ -298,6 +299,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
                                 }
                             }
                             this.strbTagValue.Append(System.Text.RegularExpressions.Regex.Replace(strbValueArea.ToString(), @"!!!000!!!.*!!!000!!!", ""));
+                            strbValueArea.Clear();
                             // Ends the loop before the index runs past the last line.
                             if (strForParsing.Length < (intParsingPosition + _intCheckLineNumber + 1))
                             {
@@ -382,9 +384,9 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
                 }
                 else
                 {
-                    // The trailing part is used as a regex pattern; it is expected to be only
-                    // whitespace, so nothing special is matched.
-                    strbExportText.Append(System.Text.RegularExpressions.Regex.Replace(this.strbTagOrigin.ToString(), stgrLastTag, ""));
+                    // Only the trailing part at the end is cut off; the same whitespace in the
+                    // indentation in front of the tag stays.
+                    strbExportText.Append(this.strbTagOrigin.ToString(0, this.strbTagOrigin.Length - stgrLastTag.Length));
                 }
                 strbExportText.Append(this.strbTagValue);
             }
@@ -735,7 +737,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
             int intNbOfTxs = 0;
             // Expects the declaration, then Document, then a message element and its header as
             // first children; the count sits among that header's children.
-            if ("?xml".Equals(this.strbTagName.ToString()) && 0 < this.tgtrChildTags.Count && "Document".Equals(this.tgtrChildTags[0].strbTagName.ToString()) && 0 < this.tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags.Count)
+            if ("?xml".Equals(this.strbTagName.ToString()) && 0 < this.tgtrChildTags.Count && "Document".Equals(this.tgtrChildTags[0].strbTagName.ToString()) && 0 < this.tgtrChildTags[0].tgtrChildTags.Count && 0 < this.tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags.Count && 0 < this.tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags.Count)
             {
                 int intCheckCount = 0;
                 foreach (TagTree tgtrPainChild in this.tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags)
@@ -773,7 +775,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
             int intCdtTrfTxInf = 0;
             // Counts CdtTrfTxInf entries under each PmtInf that is a direct child of the message
             // element.
-            if ("?xml".Equals(this.strbTagName.ToString()) && 0 < this.tgtrChildTags.Count && "Document".Equals(this.tgtrChildTags[0].strbTagName.ToString()) && 0 < this.tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags.Count)
+            if ("?xml".Equals(this.strbTagName.ToString()) && 0 < this.tgtrChildTags.Count && "Document".Equals(this.tgtrChildTags[0].strbTagName.ToString()) && 0 < this.tgtrChildTags[0].tgtrChildTags.Count && 0 < this.tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags.Count)
             {
                 foreach (TagTree tgtrPainChild in this.tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags)
                 {
