@@ -406,7 +406,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
       try
       {
         // 解析可能な配列に格納する
-        MatchCollection mcMatchResult = Regex.Matches(strbInput.ToString(), @"((!!!000!!!.*?!!!000!!![^<]*)|((<[^>]*?>)[\r|\n|\r\n]*)|(?<=>).*?(?=<))", RegexOptions.Singleline);
+        MatchCollection mcMatchResult = Regex.Matches(strbInput.ToString(), @"((!!!000!!!.*?!!!000!!![^<]*)|((<[^>]*?>)[\r\n]*)|(?<=>).*?(?=<))", RegexOptions.Singleline);
         strReturn = new string[mcMatchResult.Count];
         // 各行を変数strReturnに格納する
         int cnt = 0;
@@ -497,16 +497,16 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
           // テキストファイルのフルパスまたは相対パス、
           // 追加先を作成（上書きする場合は上書き）、
           // エンコードの種類
-          StreamWriter sw = new StreamWriter(strFileName, false, new UTF8Encoding(false));
-
-          // Normalises line endings to CRLF. "\n" → "\r\n" turns an existing "a\r\nb" into
-          // "a\r\r\nb", and the last Replace restores it to "a\r\nb".
-          sw.WriteLine(stbr.Replace("\n", "\r\n")
-                           .Replace("\r\n\n","\r\n")
-                           .Replace("\r\r\n","\r\n")
-                           .ToString());
-          // Disposing flushes the buffered text to the file.
-          sw.Dispose(); // StreamWriterを閉じる（解放する）
+          // using で 書込みに失敗しても確実に閉じる（解放する）
+          using (StreamWriter sw = new StreamWriter(strFileName, false, new UTF8Encoding(false)))
+          {
+            // Normalises line endings to CRLF. "\n" → "\r\n" turns an existing "a\r\nb" into
+            // "a\r\r\nb", and the last Replace restores it to "a\r\nb".
+            sw.WriteLine(stbr.Replace("\n", "\r\n")
+                             .Replace("\r\n\n","\r\n")
+                             .Replace("\r\r\n","\r\n")
+                             .ToString());
+          }
         }
         catch (Exception ex)
         {
