@@ -337,17 +337,16 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
             if (!"".Equals(strbTargetValue.ToString()))
             {
                 strbTargetValue = strbTargetValue.Replace("\n", "").Replace("\r", "").Replace("\t", "");
-                // Entity references are removed greedily before the search, so "&a; x & y;" is
-                // removed as a whole from the first & to the last ;, and a bare & in between is
-                // not reported.
-                if (Regex.IsMatch(Regex.Replace(strbTargetValue.ToString(), "&.*;", ""), "[&\"'<>]"))
+                // Only entity references (&name; or &#nn;) are removed before the search, so a bare
+                // & or another character between two of them is still reported.
+                if (Regex.IsMatch(Regex.Replace(strbTargetValue.ToString(), "&#?[0-9A-Za-z]+;", ""), "[&\"'<>]"))
                 {
                     strbErrorMessage.Append("予約文字が値として設定されています。エスケープ文字を使用してください。(＜⇒＆lt;、＞⇒＆gt;、”⇒＆quot;、’⇒＆apos;、＆⇒＆amp;)");
                     return;
                 }
                 // After entities are removed, only printable ASCII (space to ~) is allowed;
                 // full-width or other non-ASCII characters fail.
-                if (!Regex.IsMatch(Regex.Replace(strbTargetValue.ToString(), "&.*;", ""), "^([ -~\\r\\n\\t])*$"))
+                if (!Regex.IsMatch(Regex.Replace(strbTargetValue.ToString(), "&#?[0-9A-Za-z]+;", ""), "^([ -~\\r\\n\\t])*$"))
                 {
                     strbErrorMessage.Append("使用可能文字以外の文字が使用されています。");
                     return;
