@@ -1,4 +1,5 @@
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Linq;
 using Xunit;
@@ -85,6 +86,16 @@ namespace MXCheckTool.Tests
       Assert.DoesNotContain("Pain Error Check Result", strResult);
     }
 
+    // TagTree.MakeExport: the annotated copy is the file itself with each message added
+    [Theory]
+    [InlineData("<Nm>EXAMPLE GMBH</Nm>", "<Nm>|EXAMPLE GMBH</Nm>", "", "")]
+    [InlineData("<PmtMtd>TRF</PmtMtd>", "<PmtMtd/>", "<PmtMtd/>\n", "<PmtMtd/>\n【エラーNo1】仕様に定義されていないタグ属性です。\n")]
+    public void ExportIsTheFileWithTheMessagesAdded(string strFind, string strReplace, string strTag, string strAnnotated)
+    {
+      string strText = MxCheck.Edit(MxCheck.Pain, strFind, strReplace);
+      Assert.Equal(MxCheck.Edit(strText, strTag, strAnnotated).TrimEnd(), MxCheck.Export(strText, false).TrimEnd());
+    }
+
     // TagTree.CorrelationCheck
     [Theory]
     [InlineData("201", "全体に含まれるトランザクション数を200件以内で指定してください。")]
@@ -92,6 +103,15 @@ namespace MXCheckTool.Tests
     public void TransactionCountIsChecked(string strNbOfTxs, string strMessage)
     {
       Assert.Contains(Error(7, "NbOfTxs", strMessage), MxCheck.PainOnly("<NbOfTxs>1</NbOfTxs>", "<NbOfTxs>" + strNbOfTxs + "</NbOfTxs>"));
+    }
+
+    [Theory]
+    [InlineData("Document", 2, "Documentには、CstmrCdtTrfInitnが1個必要です。")]
+    [InlineData("CstmrCdtTrfInitn", 3, "CstmrCdtTrfInitnには、GrpHdrが1個、PmtInfが1個必要です。")]
+    public void EmptyMessageIsReportedNotThrown(string strTag, int intLine, string strMessage)
+    {
+      string strText = Regex.Replace(MxCheck.Pain, "(<" + strTag + "[^>]*>).*(</" + strTag + ">)", "$1$2", RegexOptions.Singleline);
+      Assert.Contains(Error(intLine, strTag, strMessage), MxCheck.Show(strText, false, Encoding.UTF8));
     }
   }
 }
