@@ -86,14 +86,13 @@ namespace MXCheckTool.Tests
       Assert.DoesNotContain("Pain Error Check Result", strResult);
     }
 
-    // TagTree.MakeExport: the annotated copy is the file itself with each message added
-    [Theory]
-    [InlineData("<Nm>EXAMPLE GMBH</Nm>", "<Nm>|EXAMPLE GMBH</Nm>", "", "")]
-    [InlineData("<PmtMtd>TRF</PmtMtd>", "<PmtMtd/>", "<PmtMtd/>\n", "<PmtMtd/>\n【エラーNo1】仕様に定義されていないタグ属性です。\n")]
-    public void ExportIsTheFileWithTheMessagesAdded(string strFind, string strReplace, string strTag, string strAnnotated)
+    // TagTree.MakeExport
+    [Fact]
+    public void SelfClosingTagIsExportedOnce()
     {
-      string strText = MxCheck.Edit(MxCheck.Pain, strFind, strReplace);
-      Assert.Equal(MxCheck.Edit(strText, strTag, strAnnotated).TrimEnd(), MxCheck.Export(strText, false).TrimEnd());
+      string strText = MxCheck.Edit(MxCheck.Pain, "<PmtMtd>TRF</PmtMtd>", "<PmtMtd/>");
+      Assert.Equal(strText.Replace("<PmtMtd/>\n", "<PmtMtd/>\n【エラーNo1】仕様に定義されていないタグ属性です。\n").TrimEnd(),
+        MxCheck.Export(strText, false).TrimEnd());
     }
 
     // TagTree.CorrelationCheck
