@@ -27,10 +27,10 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
     /// </summary>
     private void InitializeComponent() {
       this.btnClose = new System.Windows.Forms.Button();
-      this.btnOutputCSVFile = new System.Windows.Forms.Button();
+      this.btnOutputXMLFile = new System.Windows.Forms.Button();
       this.rtxtDisplayResults = new System.Windows.Forms.RichTextBox();
       this.label2 = new System.Windows.Forms.Label();
-      this.btnOutputXMLFile = new System.Windows.Forms.Button();
+      this.btnOutputCSVFile = new System.Windows.Forms.Button();
       this.SuspendLayout();
       // 
       // btnClose
@@ -47,20 +47,20 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
       this.btnClose.UseVisualStyleBackColor = false;
       this.btnClose.Click += new System.EventHandler(this.btnCloseClick);
       // 
-      // btnOutputCSVFile
+      // btnOutputXMLFile
       // 
-      this.btnOutputCSVFile.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-      this.btnOutputCSVFile.BackColor = System.Drawing.Color.White;
-      this.btnOutputCSVFile.Font = new System.Drawing.Font("Meiryo UI", 22F);
-      this.btnOutputCSVFile.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(14)))), ((int)(((byte)(14)))), ((int)(((byte)(107)))));
-      this.btnOutputCSVFile.Location = new System.Drawing.Point(596, 301);
-      this.btnOutputCSVFile.Margin = new System.Windows.Forms.Padding(8);
-      this.btnOutputCSVFile.Name = "btnOutputCSVFile";
-      this.btnOutputCSVFile.Size = new System.Drawing.Size(170, 108);
-      this.btnOutputCSVFile.TabIndex = 2;
-      this.btnOutputCSVFile.Text = " エラーXML ファイル出力";
-      this.btnOutputCSVFile.UseVisualStyleBackColor = false;
-      this.btnOutputCSVFile.Click += new System.EventHandler(this.btnOutputXMLFileClick);
+      this.btnOutputXMLFile.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+      this.btnOutputXMLFile.BackColor = System.Drawing.Color.White;
+      this.btnOutputXMLFile.Font = new System.Drawing.Font("Meiryo UI", 22F);
+      this.btnOutputXMLFile.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(14)))), ((int)(((byte)(14)))), ((int)(((byte)(107)))));
+      this.btnOutputXMLFile.Location = new System.Drawing.Point(596, 301);
+      this.btnOutputXMLFile.Margin = new System.Windows.Forms.Padding(8);
+      this.btnOutputXMLFile.Name = "btnOutputXMLFile";
+      this.btnOutputXMLFile.Size = new System.Drawing.Size(170, 108);
+      this.btnOutputXMLFile.TabIndex = 2;
+      this.btnOutputXMLFile.Text = " エラーXML ファイル出力";
+      this.btnOutputXMLFile.UseVisualStyleBackColor = false;
+      this.btnOutputXMLFile.Click += new System.EventHandler(this.btnOutputXMLFileClick);
       // 
       // rtxtDisplayResults
       // 
@@ -89,20 +89,20 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
       this.label2.TabIndex = 13;
       this.label2.Text = "Copyright©2024Sample Corp.";
       // 
-      // btnOutputXMLFile
+      // btnOutputCSVFile
       // 
-      this.btnOutputXMLFile.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-      this.btnOutputXMLFile.BackColor = System.Drawing.Color.White;
-      this.btnOutputXMLFile.Font = new System.Drawing.Font("Meiryo UI", 22F);
-      this.btnOutputXMLFile.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(14)))), ((int)(((byte)(14)))), ((int)(((byte)(107)))));
-      this.btnOutputXMLFile.Location = new System.Drawing.Point(596, 177);
-      this.btnOutputXMLFile.Margin = new System.Windows.Forms.Padding(8);
-      this.btnOutputXMLFile.Name = "btnOutputXMLFile";
-      this.btnOutputXMLFile.Size = new System.Drawing.Size(170, 108);
-      this.btnOutputXMLFile.TabIndex = 1;
-      this.btnOutputXMLFile.Text = "エラー一覧ファイル出力";
-      this.btnOutputXMLFile.UseVisualStyleBackColor = false;
-      this.btnOutputXMLFile.Click += new System.EventHandler(this.btnOutputCSVFileClick);
+      this.btnOutputCSVFile.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+      this.btnOutputCSVFile.BackColor = System.Drawing.Color.White;
+      this.btnOutputCSVFile.Font = new System.Drawing.Font("Meiryo UI", 22F);
+      this.btnOutputCSVFile.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(14)))), ((int)(((byte)(14)))), ((int)(((byte)(107)))));
+      this.btnOutputCSVFile.Location = new System.Drawing.Point(596, 177);
+      this.btnOutputCSVFile.Margin = new System.Windows.Forms.Padding(8);
+      this.btnOutputCSVFile.Name = "btnOutputCSVFile";
+      this.btnOutputCSVFile.Size = new System.Drawing.Size(170, 108);
+      this.btnOutputCSVFile.TabIndex = 1;
+      this.btnOutputCSVFile.Text = "エラー一覧ファイル出力";
+      this.btnOutputCSVFile.UseVisualStyleBackColor = false;
+      this.btnOutputCSVFile.Click += new System.EventHandler(this.btnOutputCSVFileClick);
       // 
       // DisplayResults
       // 
@@ -114,8 +114,8 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
       this.ClientSize = new System.Drawing.Size(784, 561);
       this.Controls.Add(this.label2);
       this.Controls.Add(this.rtxtDisplayResults);
-      this.Controls.Add(this.btnOutputXMLFile);
       this.Controls.Add(this.btnOutputCSVFile);
+      this.Controls.Add(this.btnOutputXMLFile);
       this.Controls.Add(this.btnClose);
       this.Font = new System.Drawing.Font("Meiryo UI", 22F);
       this.ForeColor = System.Drawing.Color.White;
@@ -133,10 +133,10 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
     #endregion
 
     private System.Windows.Forms.Button btnClose;           // 閉じるボタン
-    private System.Windows.Forms.Button btnOutputCSVFile;   // エラーXMLファイル出力ボタン
+    private System.Windows.Forms.Button btnOutputXMLFile;   // エラーXMLファイル出力ボタン
     private System.Windows.Forms.RichTextBox rtxtDisplayResults;// 解析結果テキストボックス
     private System.Windows.Forms.Label label2;
-    private System.Windows.Forms.Button btnOutputXMLFile;   // エラー一覧ファイル出力ボタン
+    private System.Windows.Forms.Button btnOutputCSVFile;   // エラー一覧ファイル出力ボタン
 
   }
 }
