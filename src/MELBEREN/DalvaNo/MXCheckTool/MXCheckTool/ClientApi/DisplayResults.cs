@@ -434,7 +434,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
     // ---------   ↓↓↓↓★★　　↓↓↓↓　★★以下、表示処理　↓↓↓↓　　★★↓↓↓↓   --------- //
 
     /// <summary>
-    /// [...]（）解析結果確認フォーム画面 閉じるボタン押した時 を表示するメソッド
+    /// （閉じる）解析結果確認フォーム画面 閉じるボタン押した時 を表示するメソッド
     /// </summary>
     /// <param name="sender">sender</param>
     /// <param name="e">e</param>
@@ -454,7 +454,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
     } // rtxtDisplayResultsに最終結果保存用の変数を表示する 終了
 
     /// <summary>
-    /// [...]（xml出力）解析結果確認フォーム画面 xml出力ボタン押した時 を表示するメソッド
+    /// （xml出力）解析結果確認フォーム画面 エラーXMLファイル出力ボタン押した時 を表示するメソッド
     /// </summary>
     /// <param name="sender">sender</param>
     /// <param name="e">e</param>
@@ -517,10 +517,10 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
         }
 
       }
-    } // [...]（xml出力）解析結果確認フォーム画面 xml出力ボタン押した時 を表示する終了
+    } // （xml出力）解析結果確認フォーム画面 エラーXMLファイル出力ボタン押した時 を表示する終了
 
     /// <summary>
-    /// [...]（エラーxml出力）解析結果確認フォーム画面 エラーxml出力ボタン押した時 を表示するメソッド
+    /// （csv出力）解析結果確認フォーム画面 エラー一覧ファイル出力ボタン押した時 を表示するメソッド
     /// </summary>
     /// <param name="sender">sender</param>
     /// <param name="e">e</param>
@@ -574,6 +574,6 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
           myForm.Dispose();
         }
       }
-    } // [...]（エラーxml出力）解析結果確認フォーム画面 エラーxml出力ボタン押した時 を表示する終了
+    } // （csv出力）解析結果確認フォーム画面 エラー一覧ファイル出力ボタン押した時 を表示する終了
   }   // 解析結果を表示するフォーム終了
 }     //　名前空間終了

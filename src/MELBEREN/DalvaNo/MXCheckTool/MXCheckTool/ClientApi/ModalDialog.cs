@@ -22,13 +22,13 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
     }
 
     /// <summary>
-    /// [...].[Exe]処理中のフォーム画面 OKボタン押した時 を表示するメソッド
+    /// 処理中のフォーム画面 OKボタン押した時 を表示するメソッド
     /// </summary>
     /// <param name="sender">sender</param>
     /// <param name="e">e</param>
     private void btnOKClick(object sender, EventArgs e)
     {
       Close();
-    } // [...]（処理中）処理中のフォーム画面 OKボタン押した時 を表示する終了
+    } // （処理中）処理中のフォーム画面 OKボタン押した時 を表示する終了
   }   // モーダルフォーム終了
 }     // 名前空間終了

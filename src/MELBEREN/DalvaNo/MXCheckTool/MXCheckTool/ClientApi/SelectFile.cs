@@ -17,7 +17,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
     }
 
     /// <summary>
-    /// [...]（参照）ファイル選択フォーム画面 参照ボタン押した時 を表示するメソッド
+    /// （参照）ファイル選択フォーム画面 参照ボタン押した時 を表示するメソッド
     /// </summary>
     /// <param name="sender">sender</param>
     /// <param name="e">e</param>
@@ -30,10 +30,10 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
           txtFilePath.Text = ofd.FileName;
         }
       }
-    } // [...]（参照）ファイル選択フォーム画面 参照ボタン押した時 を表示する終了
+    } // （参照）ファイル選択フォーム画面 参照ボタン押した時 を表示する終了
 
     /// <summary>
-    /// [...]（チェック）ファイル選択フォーム画面 チェックボタン押した時 を表示するメソッド
+    /// （チェック）ファイル選択フォーム画面 チェックボタン押した時 を表示するメソッド
     /// </summary>
     /// <param name="sender">sender</param>
     /// <param name="e">e</param>
@@ -51,6 +51,6 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
       DisplayResults drForm = new DisplayResults(txtFilePath.Text, rbtnBAH.Checked);
       drForm.ShowDialog();
       drForm.Dispose();
-    } // [...]（チェック）ファイル選択フォーム画面 チェックボタン押した時 を表示する終了
+    } // （チェック）ファイル選択フォーム画面 チェックボタン押した時 を表示する終了
   }   // チェック対象ファイルとモードを選択するフォーム終了
 }     // 名前空間終了
