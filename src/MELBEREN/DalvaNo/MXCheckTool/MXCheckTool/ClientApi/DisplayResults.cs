@@ -23,7 +23,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
     private StringBuilder stbrText = new StringBuilder(""); // 表示するテキスト
     private string strFilePath = ""; // 読み込んだMXファイル/BAHファイルのパス
     private int intErrorNumber = 0; // エラーの番号
-    private string strDefaultFilePass = ""; // デフォルトで表示させるファイルパス
+    private string strDefaultDirectory = ""; // デフォルトで表示させるファイルパス
 
     /// <summary>
     /// コンストラクタ
@@ -66,7 +66,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
         // byte列から文字コードを調べます
         Encoding enc = DetectEncodingFromBOM(aBuf);
         // UTF-8（BOMつき・なし）意外の場合メッセージを表示
-        Encoding enc2 = Encoding.GetEncoding(65001);// UTF-8の場合
+        Encoding encUTF8 = Encoding.UTF8;// UTF-8の場合
 
         // A null result means no known BOM was found. BOM-less files are accepted here and handed
         // to the later checks.
@@ -74,7 +74,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
         {
           // BodyName is "utf-8" for UTF-8 both with and without a BOM, so only other BOM encodings
           // are rejected.
-          if (enc2.BodyName != enc.BodyName) {
+          if (encUTF8.BodyName != enc.BodyName) {
             stbrText.Append("取扱可能文字コードはUnicode（UTF-8）のみとなります。\n"
               + "この画面を閉じてファイルを選びなおしてください。");
             rtxtDisplayResultsDisp();
@@ -164,7 +164,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
       // counts, not only one filling a whole line.
       intLessThanQuestionCount = Regex.Matches(stbrWholeData.ToString(), @"(<[?]xml.*>)").Count;
 
-      StringBuilder stbrSeparatedData1 = new StringBuilder(); // Pain用
+      StringBuilder stbrSeparatedDataForPain = new StringBuilder(); // Pain用
 
       // XML宣言（<?xml ~~ ?>）が見つからない
       if (intLessThanQuestionCount.Equals(0)) {
@@ -181,7 +181,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
         return;
       }
 
-      StringBuilder stbrSeparatedData2 = new StringBuilder(); // BAH用
+      StringBuilder stbrSeparatedDataForBAH = new StringBuilder(); // BAH用
 
       // BAHチェックモードではない場合
       if (blnIsBAH.Equals(false)) {
@@ -193,7 +193,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
           rtxtDisplayResultsDisp();
           return;
         }
-        stbrSeparatedData1.Append(stbrWholeData); //Pain用
+        stbrSeparatedDataForPain.Append(stbrWholeData); //Pain用
       } else {
         // BAHチェックモードかつ、XML宣言の数が1つだけの場合
         if (intLessThanQuestionCount.Equals(1)) {
@@ -203,12 +203,12 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
           return;
         }
         // 各タグ情報を整理し、BAH用とPain用に分ける
-        List<string> lstrTest = new List<string>(Regex.Split(stbrWholeData.ToString(), @"(!!!000!!!.*!!!000!!!.*<.xml.*>\n{0,1})"));
+        List<string> lstrSeparatedData = new List<string>(Regex.Split(stbrWholeData.ToString(), @"(!!!000!!!.*!!!000!!!.*<.xml.*>\n{0,1})"));
         stbrWholeData.Clear();
-        stbrSeparatedData2.Append(lstrTest[1]);
-        stbrSeparatedData2.Append(lstrTest[2]);
-        stbrSeparatedData1.Append(lstrTest[3]);
-        stbrSeparatedData1.Append(lstrTest[4]);
+        stbrSeparatedDataForBAH.Append(lstrSeparatedData[1]);
+        stbrSeparatedDataForBAH.Append(lstrSeparatedData[2]);
+        stbrSeparatedDataForPain.Append(lstrSeparatedData[3]);
+        stbrSeparatedDataForPain.Append(lstrSeparatedData[4]);
       }
 
       // XML解析エラー表示
@@ -227,7 +227,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
         stbrXmlVariation.Clear();
       }
 
-      TagTree tgxmlResultTagTree = new TagTree(); //パース後TagTreeクラスのインスタンス
+      TagTree tgtrResultTagTree = new TagTree(); //パース後TagTreeクラスのインスタンス
 
       // BAH処理
       StringBuilder stbrFinalResult = new StringBuilder("↓↓↓↓↓↓↓↓↓↓↓↓↓BAH Error Check Result!!↓↓↓↓↓↓↓↓↓↓↓↓↓\r\n\r\n");
@@ -238,15 +238,15 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
       // BAHモードの場合
       if (blnIsBAH.Equals(true)) {
         string[] strAfterParse = new string[0];
-        int intParseResult = 0;
-        StringBuilder stbrParseResultText = new StringBuilder("");
-        int intTreeIndex = 0;
+        int intLineNumber = 0;
+        StringBuilder stbrTabEtc = new StringBuilder("");
+        int intParsingPosition = 0;
 
         TagTree tgtrParsedTagTreeForBAH = new TagTree(); //パース後TagTreeクラスのインスタンス
 
         // BAHパース
-        strAfterParse = MakeForParse(stbrSeparatedData2);
-        tgtrParsedTagTreeForBAH.NewBranchList(strAfterParse, ref intParseResult, ref stbrParseResultText, ref intTreeIndex);
+        strAfterParse = MakeForParse(stbrSeparatedDataForBAH);
+        tgtrParsedTagTreeForBAH.NewBranchList(strAfterParse, ref intLineNumber, ref stbrTabEtc, ref intParsingPosition);
         tgtrParsedTagTreeForBAH.ParsePath(null);
 
         // Clears the display text before any result block is appended.
@@ -257,7 +257,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
         blnBAHErrorCheckResult = tgtrParsedTagTreeForBAH.BAHErrorCheck(bahErrorChecker);
         // The combined tree keeps BAH first and Pain second. The XML and CSV exports walk it in
         // that order.
-        tgxmlResultTagTree.AddChild(tgtrParsedTagTreeForBAH);
+        tgtrResultTagTree.AddChild(tgtrParsedTagTreeForBAH);
 
         // エラー文を取得
         tgtrParsedTagTreeForBAH.ShowErrorForDisp(ref stbrFinalResult, ref intErrorNumber);
@@ -268,9 +268,9 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
       // ★★★★★ ここから PAIN.001 の解析 ★★★★★ //
       // ★★★★★　　　　　　　　　　　　　　　　　　★★★★★ //
       string[] strAfterParseForPain = new string[0];
-      int intParseResultForPain = 0;
-      StringBuilder stbrParseResultTextForPain = new StringBuilder("");
-      int intTreeIndexForPain = 0;
+      int intLineNumberForPain = 0;
+      StringBuilder stbrTabEtcForPain = new StringBuilder("");
+      int intParsingPositionForPain = 0;
 
       // PAINエラー表示フラグ
       Boolean blnPainErrorExistFlg = true;
@@ -278,9 +278,9 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
 
       // PAIN.001 エラーチェック
       if (blnBAHErrorCheckResult == true) {
-        strAfterParseForPain = MakeForParse(stbrSeparatedData1);
+        strAfterParseForPain = MakeForParse(stbrSeparatedDataForPain);
         TagTree tgtrParsedTagTreeForPain = new TagTree();//パース後TagTreeクラスのインスタンス
-        tgtrParsedTagTreeForPain.NewBranchList(strAfterParseForPain, ref intParseResultForPain, ref stbrParseResultTextForPain, ref intTreeIndexForPain);
+        tgtrParsedTagTreeForPain.NewBranchList(strAfterParseForPain, ref intLineNumberForPain, ref stbrTabEtcForPain, ref intParsingPositionForPain);
         tgtrParsedTagTreeForPain.ParsePath(null);
         Pain001ErrorChecker pain001ErrorChecker = new Pain001ErrorChecker(); // Pain専用のエラーチェッカー
         // Correlation checks run only when the pattern checks pass.
@@ -290,7 +290,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
         if (blnBAHErrorCheckResult == true) {
           tgtrParsedTagTreeForPain.CorrelationCheck();
         }
-        tgxmlResultTagTree.AddChild(tgtrParsedTagTreeForPain);
+        tgtrResultTagTree.AddChild(tgtrParsedTagTreeForPain);
 
         // Pain.001エラーあり メッセージを表示
         stbrPainFinalResult = new StringBuilder("↓↓↓↓↓↓↓↓↓↓↓↓↓Pain Error Check Result!!↓↓↓↓↓↓↓↓↓↓↓↓↓\r\n\r\n");
@@ -339,7 +339,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
 
       // Kept for the export handlers. The export buttons are enabled only on the paths that reach
       // this line.
-      tgtrParsedTagTree = tgxmlResultTagTree;  // パース後TagTreeクラスのインスタンス
+      tgtrParsedTagTree = tgtrResultTagTree;  // パース後TagTreeクラスのインスタンス
 
       // rtxtDisplayResultsに表示処理へ
       rtxtDisplayResultsDisp();
@@ -476,18 +476,18 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
 
       // The first save starts in the input file's folder. Later saves start in the last chosen
       // folder.
-      if ("".Equals(strDefaultFilePass)) {
-        strDefaultFilePass = Path.GetDirectoryName(strFilePath);
-        sfd.InitialDirectory = strDefaultFilePass;
+      if ("".Equals(strDefaultDirectory)) {
+        strDefaultDirectory = Path.GetDirectoryName(strFilePath);
+        sfd.InitialDirectory = strDefaultDirectory;
       } else {
-        sfd.InitialDirectory = strDefaultFilePass;
+        sfd.InitialDirectory = strDefaultDirectory;
       }
 
 
       // ファイルが存在しているならば、上書きする処理
       if (sfd.ShowDialog().Equals(System.Windows.Forms.DialogResult.OK))
       {
-        strDefaultFilePass = Path.GetDirectoryName(sfd.FileName);
+        strDefaultDirectory = Path.GetDirectoryName(sfd.FileName);
 
         string strFileName = sfd.FileName;
         try
@@ -542,17 +542,17 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
       sfd.CheckFileExists = false;
       sfd.CheckPathExists = false;
 
-      if ("".Equals(strDefaultFilePass)) {
-        strDefaultFilePass = Path.GetDirectoryName(strFilePath);
-        sfd.InitialDirectory = strDefaultFilePass;
+      if ("".Equals(strDefaultDirectory)) {
+        strDefaultDirectory = Path.GetDirectoryName(strFilePath);
+        sfd.InitialDirectory = strDefaultDirectory;
       } else {
-        sfd.InitialDirectory = strDefaultFilePass;
+        sfd.InitialDirectory = strDefaultDirectory;
       }
 
       // ファイルを保存するようにしている
       if (sfd.ShowDialog().Equals(System.Windows.Forms.DialogResult.OK))
       {
-        strDefaultFilePass = Path.GetDirectoryName(sfd.FileName);
+        strDefaultDirectory = Path.GetDirectoryName(sfd.FileName);
 
         string strFileName = sfd.FileName;
         StreamWriter swResult = null;
