@@ -17,7 +17,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
         private StringBuilder strbTagErrorMessage = new StringBuilder("");
         private List<StringBuilder> strbTagPath = new List<StringBuilder>();
         private List<TagTree> tgtrChildTags = new List<TagTree>();
-        private int intLineNumber = new int();
+        private int intLineNumber = 0;
         private TagTree tgtrTagEnd = null;
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
                     this.tgtrTagEnd.SetName(ConvertTagToName(strbCheckPassing).Replace("/", ""));
                     // The current line number is copied into the end tag so error reports can
                     // point at the closing line.
-                    int.TryParse(intHandLineNumber.ToString(), out this.tgtrTagEnd.intLineNumber);
+                    this.tgtrTagEnd.intLineNumber = intHandLineNumber;
                     // When the close sits on a later line than the open, pending whitespace
                     // belongs before the close; on the same line it was already emitted.
                     if (this.intLineNumber != this.tgtrTagEnd.intLineNumber)
@@ -269,27 +269,27 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
                 else
                 {
                     System.Text.StringBuilder strbValueArea = new System.Text.StringBuilder("");
-                    int _intCheckLineNumber = 0;
+                    int intValueLineCount = 0;
                     if (strForParsing.Length > intParsingPosition)
                     {
                         // Gathers non-tag lines until the next tag line; these make up the value
                         // text or whitespace between tags.
-                        while (!System.Text.RegularExpressions.Regex.IsMatch(ConvertParsing(strForParsing[intParsingPosition + _intCheckLineNumber].ToString()), @"^<.*?>$"))
+                        while (!System.Text.RegularExpressions.Regex.IsMatch(ConvertParsing(strForParsing[intParsingPosition + intValueLineCount]), @"^<.*?>$"))
                         {
-                            string strParsing = strForParsing[intParsingPosition + _intCheckLineNumber].ToString();
+                            string strParsing = strForParsing[intParsingPosition + intValueLineCount];
                             strbValueArea.Append(strParsing);
-                            _intCheckLineNumber++;
+                            intValueLineCount++;
 
-                            int intCheckLineCountMatchLineNumberMixCount = System.Text.RegularExpressions.Regex.Matches(strParsing, @"!!!000!!!.*!!!000!!!").Count;
-                            if (intCheckLineCountMatchLineNumberMixCount > 0)
+                            int intLineNumberMarkerCount = System.Text.RegularExpressions.Regex.Matches(strParsing, @"!!!000!!!.*!!!000!!!").Count;
+                            if (intLineNumberMarkerCount > 0)
                             {
                                 // The last line-number marker on the line updates the running line
                                 // number; a failed parse sets it to zero.
                                 int.TryParse(
                                     System.Text.RegularExpressions.Regex.Replace(
-                                        System.Text.RegularExpressions.Regex.Replace(System.Text.RegularExpressions.Regex.Matches(strParsing, @"!!!000!!!.*!!!000!!!")[intCheckLineCountMatchLineNumberMixCount - 1].Value, @"^.*?!!!000!!!", ""),
+                                        System.Text.RegularExpressions.Regex.Replace(System.Text.RegularExpressions.Regex.Matches(strParsing, @"!!!000!!!.*!!!000!!!")[intLineNumberMarkerCount - 1].Value, @"^.*?!!!000!!!", ""),
                                         @"!!!000!!!.*?$", ""), out intHandLineNumber);
-                                string strOnLineEtcCheck = System.Text.RegularExpressions.Regex.Replace(strParsing.ToString(), @"!!!000!!!.*!!!000!!!", "").Replace("\r", "").Replace("\n", "").Replace("\t", "");
+                                string strOnLineEtcCheck = System.Text.RegularExpressions.Regex.Replace(strParsing, @"!!!000!!!.*!!!000!!!", "").Replace("\r", "").Replace("\n", "").Replace("\t", "");
                                 // A line that holds only a marker and whitespace counts as layout,
                                 // moved to the pending indentation instead of the value.
                                 if ("".Equals(strOnLineEtcCheck.Trim()))
@@ -301,15 +301,15 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
                             this.strbTagValue.Append(System.Text.RegularExpressions.Regex.Replace(strbValueArea.ToString(), @"!!!000!!!.*!!!000!!!", ""));
                             strbValueArea.Clear();
                             // Ends the loop before the index runs past the last line.
-                            if (strForParsing.Length < (intParsingPosition + _intCheckLineNumber + 1))
+                            if (strForParsing.Length < (intParsingPosition + intValueLineCount + 1))
                             {
                                 break;
                             }
                         }
-                        intParsingPosition = (intParsingPosition + _intCheckLineNumber);
+                        intParsingPosition = (intParsingPosition + intValueLineCount);
                         if (strForParsing.Length > intParsingPosition)
                         {
-                            if (true == System.Text.RegularExpressions.Regex.IsMatch(ConvertParsing(strForParsing[intParsingPosition].ToString()), @"^<.*?>$"))
+                            if (true == System.Text.RegularExpressions.Regex.IsMatch(ConvertParsing(strForParsing[intParsingPosition]), @"^<.*?>$"))
                             {
                                 // The value run ended on a tag line; the next pass of the loop
                                 // handles that tag in this same node.
@@ -362,7 +362,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
             }
             // Whatever follows the last ">" in the opening text is trailing whitespace; it is
             // written after the value so layout is kept.
-            string stgrLastTag = System.Text.RegularExpressions.Regex.Replace(this.strbTagOrigin.ToString(), @".*>", "", RegexOptions.Singleline);
+            string strTrailingText = System.Text.RegularExpressions.Regex.Replace(this.strbTagOrigin.ToString(), @".*>", "", RegexOptions.Singleline);
             if ("" != this.strbTagErrorMessage.ToString())
             {
                 strbExportText.Append(this.strbTagOrigin);
@@ -378,7 +378,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
             }
             else
             {
-                if ("".Equals(stgrLastTag.ToString()))
+                if ("".Equals(strTrailingText))
                 {
                     strbExportText.Append(this.strbTagOrigin);
                 }
@@ -386,11 +386,11 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
                 {
                     // Only the trailing part at the end is cut off; the same whitespace in the
                     // indentation in front of the tag stays.
-                    strbExportText.Append(this.strbTagOrigin.ToString(0, this.strbTagOrigin.Length - stgrLastTag.Length));
+                    strbExportText.Append(this.strbTagOrigin.ToString(0, this.strbTagOrigin.Length - strTrailingText.Length));
                 }
                 strbExportText.Append(this.strbTagValue);
             }
-            strbExportText.Append(stgrLastTag);
+            strbExportText.Append(strTrailingText);
             if (this.tgtrChildTags.Count > 0)
             {
                 foreach (TagTree tgtrHandChild in tgtrChildTags)
@@ -550,12 +550,12 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
         /// <param name="pecThis">コントロール情報</param>
         internal bool PainErrorCheck(Pain001ErrorChecker pecThis)
         {
-            bool mxseSep = false;
+            bool blnCheckResult = false;
             // The checker's message is appended even when the check passes; an empty message
             // leaves the node unchanged.
-            mxseSep = pecThis.ErrorCheck(this);
+            blnCheckResult = pecThis.ErrorCheck(this);
             strbTagErrorMessage.Append(pecThis.GetErrorMessage());
-            if (mxseSep != true)
+            if (blnCheckResult != true)
             {
                 return false;
             }
@@ -565,15 +565,15 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
                 {
                     // Checking stops at the first failing node, so later siblings and their
                     // subtrees are not checked.
-                    if (mxseSep == true)
+                    if (blnCheckResult == true)
                     {
-                        mxseSep = tgtrHandChild.PainErrorCheck(pecThis);
+                        blnCheckResult = tgtrHandChild.PainErrorCheck(pecThis);
                     }
                     else
-                    { return mxseSep; }
+                    { return blnCheckResult; }
                 }
             }
-            return mxseSep;
+            return blnCheckResult;
         }
 
         /// <summary>
@@ -582,11 +582,11 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
         /// <param name="becThis">コントロール情報</param>
         internal bool BAHErrorCheck(BAHErrorChecker becThis)
         {
-            bool mxseSep = false;
+            bool blnCheckResult = false;
             // Same early-stop walk as the payment check, but using the header checker.
-            mxseSep = becThis.ErrorCheck(this);
+            blnCheckResult = becThis.ErrorCheck(this);
             strbTagErrorMessage.Append(becThis.GetErrorMessage());
-            if (mxseSep != true)
+            if (blnCheckResult != true)
             {
                 return false;
             }
@@ -594,15 +594,15 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
             {
                 foreach (TagTree tgtrHandChild in tgtrChildTags)
                 {
-                    if (mxseSep == true)
+                    if (blnCheckResult == true)
                     {
-                        mxseSep = tgtrHandChild.BAHErrorCheck(becThis);
+                        blnCheckResult = tgtrHandChild.BAHErrorCheck(becThis);
                     }
                     else
-                    { return mxseSep; }
+                    { return blnCheckResult; }
                 }
             }
-            return mxseSep;
+            return blnCheckResult;
         }
 
         /// <summary>
@@ -690,7 +690,6 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
         {
             if ("" != strbTagErrorMessage.ToString())
             {
-                strbOutputCSV.Append("");
                 strbOutputCSV.Append(intLineNumber);
                 strbOutputCSV.Append("行目,");
                 strbOutputCSV.Append(strbTagName);
@@ -711,7 +710,6 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
             }
             if (tgtrTagEnd != null && ("" != tgtrTagEnd.strbTagErrorMessage.ToString()))
             {
-                strbOutputCSV.Append("");
                 strbOutputCSV.Append(tgtrTagEnd.intLineNumber);
                 strbOutputCSV.Append("行目,");
                 strbOutputCSV.Append(tgtrTagEnd.strbTagName);
@@ -739,7 +737,6 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
             // first children; the count sits among that header's children.
             if ("?xml".Equals(this.strbTagName.ToString()) && 0 < this.tgtrChildTags.Count && "Document".Equals(this.tgtrChildTags[0].strbTagName.ToString()) && 0 < this.tgtrChildTags[0].tgtrChildTags.Count && 0 < this.tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags.Count && 0 < this.tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags.Count)
             {
-                int intCheckCount = 0;
                 foreach (TagTree tgtrPainChild in this.tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags)
                 {
                     if ("NbOfTxs".Equals(tgtrPainChild.strbTagName.ToString()))
@@ -751,7 +748,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
                             intNbOfTxs = int.Parse(tgtrPainChild.strbTagValue.ToString());
                             if (200 < intNbOfTxs)
                             {
-                                this.tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags[intCheckCount].strbTagErrorMessage.Append("全体に含まれるトランザクション数を200件以内で指定してください。");
+                                tgtrPainChild.strbTagErrorMessage.Append("全体に含まれるトランザクション数を200件以内で指定してください。");
                                 // The throw only sends control to the catch; the exception type
                                 // carries no meaning.
                                 throw new DivideByZeroException();
@@ -759,14 +756,13 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
                         }
                         catch
                         {
-                            if ("".Equals(this.tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags[intCheckCount].strbTagErrorMessage.ToString()))
+                            if ("".Equals(tgtrPainChild.strbTagErrorMessage.ToString()))
                             {
-                                this.tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags[0].tgtrChildTags[intCheckCount].strbTagErrorMessage.Append("全体に含まれるトランザクション数を200件以内で指定してください。");
+                                tgtrPainChild.strbTagErrorMessage.Append("全体に含まれるトランザクション数を200件以内で指定してください。");
 
                             }
                         }
                     }
-                    intCheckCount++;
                 }
 
 
