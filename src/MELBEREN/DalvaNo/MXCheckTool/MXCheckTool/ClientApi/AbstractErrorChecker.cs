@@ -89,14 +89,14 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
             if ("".Equals(strllTestCase[intTestCaseNumber][(int)TestCaseNode.ChoiseChild]))
                 return;
 
-            string[] strChoiseChildArray = { "<>" };
-            string[] strChoiseChilds = strllTestCase[intTestCaseNumber][(int)TestCaseNode.ChoiseChild].ToString().Split(strChoiseChildArray, StringSplitOptions.None);
+            string[] stringSeparators = { "<>" };
+            string[] strChoiseChilds = strllTestCase[intTestCaseNumber][(int)TestCaseNode.ChoiseChild].Split(stringSeparators, StringSplitOptions.None);
             int intTestCount = 0;
             foreach (string item in strChoiseChilds)
             {
                 foreach (TagTree tgtrChild in tgtrTarget.GetChild())
                 {
-                    if (item.ToString().Equals(tgtrChild.GetName().ToString()))
+                    if (item.Equals(tgtrChild.GetName().ToString()))
                     {
                         intTestCount++;
                     }
@@ -129,19 +129,19 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
             List<string> strlTestList = new List<string>();
             List<int> intlMultList = new List<int>();
             string[] stringSeparators = { "<>" };
-            foreach (string item in strllTestCase[intTestCaseNumber][(int)TestCaseNode.MaxChild].ToString().Split(stringSeparators, StringSplitOptions.None))
+            foreach (string item in strllTestCase[intTestCaseNumber][(int)TestCaseNode.MaxChild].Split(stringSeparators, StringSplitOptions.None))
             {
                 if ("" != item)
                 {
-                    string[] test = item.Split(':');
-                    strlTestList.Add(test[0]);
-                    if ("*".Equals(test[1]))
+                    string[] strNameAndCount = item.Split(':');
+                    strlTestList.Add(strNameAndCount[0]);
+                    if ("*".Equals(strNameAndCount[1]))
                     {
                         intlMultList.Add(0);
                     }
                     else
                     {
-                        intlMultList.Add(int.Parse(test[1]));
+                        intlMultList.Add(int.Parse(strNameAndCount[1]));
                     }
                 }
             }
@@ -152,15 +152,14 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
                 int intTestCount = 0;
                 foreach (TagTree tgtrChild in tgtrTarget.GetChild())
                 {
-                    if (item.ToString().Equals(tgtrChild.GetName().ToString()))
+                    if (item.Equals(tgtrChild.GetName().ToString()))
                     {
                         intTestCount++;
                     }
                 }
-                int intTest = 0;
                 // IndexOf returns the first entry, so a name listed twice in one column always
                 // uses the first limit.
-                if (!intTest.Equals(intlMultList[strlTestList.IndexOf(item)]))
+                if (0 != intlMultList[strlTestList.IndexOf(item)])
                 {
                     if (intTestCount > intlMultList[strlTestList.IndexOf(item)])
                     {
@@ -194,13 +193,13 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
             List<string> strlTestList = new List<string>();
             List<int> intlMultList = new List<int>();
             string[] stringSeparators = { "<>" };
-            foreach (string item in strllTestCase[intTestCaseNumber][(int)TestCaseNode.MinChild].ToString().Split(stringSeparators, StringSplitOptions.None))
+            foreach (string item in strllTestCase[intTestCaseNumber][(int)TestCaseNode.MinChild].Split(stringSeparators, StringSplitOptions.None))
             {
                 if ("" != item)
                 {
-                    string[] test = item.Split(':');
-                    strlTestList.Add(test[0]);
-                    intlMultList.Add(int.Parse(test[1]));
+                    string[] strNameAndCount = item.Split(':');
+                    strlTestList.Add(strNameAndCount[0]);
+                    intlMultList.Add(int.Parse(strNameAndCount[1]));
                 }
             }
 
@@ -210,7 +209,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
                 int intTestCount = 0;
                 foreach (TagTree tgtrChild in tgtrTarget.GetChild())
                 {
-                    if (item.ToString().Equals(tgtrChild.GetName().ToString()))
+                    if (item.Equals(tgtrChild.GetName().ToString()))
                     {
                         intTestCount++;
                     }
@@ -272,12 +271,12 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
                 }
             }
 
-            StringBuilder strbPath = new StringBuilder(ConvertListPathToStringPath(new List<StringBuilder>(tgtrTargetTag.GetPath())));
+            string strPath = ConvertListPathToStringPath(tgtrTargetTag.GetPath());
 
             int testCount = 0;
             foreach (string[] item in strllTestCase)
             {
-                if (strbPath.ToString().Equals(item[Convert.ToInt32(TestCaseNode.Path)]))
+                if (strPath.Equals(item[(int)TestCaseNode.Path]))
                 {
                     // The declaration row is index 0, so "?xml" returns 0 before the end-tag
                     // comparison, because a declaration has no end tag.
@@ -366,7 +365,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
             // Removing every occurrence of the tag name also strips that text inside attribute
             // values; spaces are dropped, so rule patterns are compared with their spaces removed
             // too.
-            StringBuilder strbAttribute = new StringBuilder(strOriginalTmp.Replace(strbTargetName.ToString(), "").ToString().Replace(" ", "").Replace("\r", "").Replace("\n", ""));
+            StringBuilder strbAttribute = new StringBuilder(strOriginalTmp.Replace(strbTargetName.ToString(), "").Replace(" ", "").Replace("\r", "").Replace("\n", ""));
 
             if ("".Equals(strbAttribute.ToString()))
             {
