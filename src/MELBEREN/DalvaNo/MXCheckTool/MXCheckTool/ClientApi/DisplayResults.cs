@@ -218,7 +218,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
       // discarded.
       try {
         // XMLとして読み込むテスト
-        XElement xmlElement = XElement.Parse(stbrXmlVariation.ToString());
+        XElement.Parse(stbrXmlVariation.ToString());
       } catch (XmlException ex) {
         strException = ex.Message;
       }

@@ -45,7 +45,7 @@ namespace MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi
         
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
-        Application.Run(new MELBEREN.DalvaNo.MXCheckTool.MXCheckTool.ClientApi.SelectFile());
+        Application.Run(new SelectFile());
       }
       finally
       {
